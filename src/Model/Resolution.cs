@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace SpySuite.Cam.Model
+{
+    public class Resolution
+    {
+        public Size Size { get; set; }
+    }
+}
